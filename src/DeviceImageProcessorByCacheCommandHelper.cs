@@ -70,12 +70,12 @@ namespace Gardenor.Otd.Client
 
         public void GetContext(out byte[] data, ProcessStatusHandler progress = null)
         {
-            dm.GetCacheOfImageProcessorSetting(deviceID, out data, progress);
+            dm.GetCacheOfImageProcessorContext(deviceID, out data, progress);
         }
 
         public void SetContext(byte[] data, ProcessStatusHandler progress = null)
         {
-            dm.SetCacheOfImageProcessorSetting(deviceID, data, progress);
+            dm.SetCacheOfImageProcessorContext(deviceID, data, progress);
         }
 
         #endregion

@@ -1,0 +1,9 @@
+namespace Gardenor.Otd.Client
+{
+    public enum DeviceMemory
+    {
+        ImageProcessorSetting,
+        ImageProcessorContext,
+        Parameter,
+    }
+}

@@ -1,0 +1,8 @@
+namespace Gardenor.Otd.Client
+{
+    public enum DeviceUsageType
+    {
+        FCB,
+        CCB,
+    }
+}

@@ -1,0 +1,8 @@
+using System;
+
+namespace Gardenor.Otd.Client
+{
+    public interface IDeviceImageProcessorCommandInformationContextHelper : IDisposable
+    {
+    }
+}

@@ -1,0 +1,11 @@
+using System;
+
+namespace Gardenor.Otd.Client
+{
+    public interface IDeviceImageProcessorCommandInformationHelper : IDisposable
+    {
+        IDeviceImageProcessorCommandInformationContextHelper Context { get; }
+
+        IDeviceImageProcessorCommandInformationSettingHelper Setting { get; }
+    }
+}

@@ -1,0 +1,11 @@
+using System;
+
+namespace Gardenor.Otd.Client
+{
+    public interface IDeviceImageProcessorDirectCommandHelper : IDisposable
+    {
+        IDeviceImageProcessorCommandContextHelper Context { get; }
+
+        IDeviceImageProcessorCommandSettingHelper Setting { get; }
+    }
+}

@@ -1,0 +1,4 @@
+namespace Gardenor.Otd.Client
+{
+    public delegate void ProcessStatusHandler(int currentValue, int maxValue);
+}
