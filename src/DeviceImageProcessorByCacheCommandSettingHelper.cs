@@ -38,8 +38,7 @@ namespace Gardenor.Otd.Client
 
         public void SetVoid(ProcessStatusHandler progress = null)
         {
-            byte[] sendData = null;
-            dm.SetExecuteImageProcessorCommandByCache(deviceID, CommandIDSetting.SET_VOID, sendData);
+            dm.SetExecuteImageProcessorCommandByCache(deviceID, CommandIDSetting.SET_VOID, null);
             if (progress != null)
                 progress(1, 1);
         }
